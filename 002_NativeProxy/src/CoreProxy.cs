@@ -88,16 +88,16 @@ namespace NativeProxy
         {
             // Convert the managed code GUID into a native GUID
 
-            var strBain = String.Format("{{{0}}}", id);
+            var bracedId = String.Format("{{{0}}}", id);
             // CLSIDFromString needs a braced, null-terminated wide string, which a BSTR provides.
-            var yrBloom = Marshal.StringToBSTR(strBain);
+            var bstr = Marshal.StringToBSTR(bracedId);
 
-            char* pwStr = (char*)yrBloom.ToPointer();
+            char* pwStr = (char*)bstr.ToPointer();
 
             Module1.CLSIDFromString(pwStr, h);
 
             // Freed only after the native call, which must not keep pwStr.
-            Marshal.FreeBSTR(yrBloom);
+            Marshal.FreeBSTR(bstr);
 
             return (h);
         }
